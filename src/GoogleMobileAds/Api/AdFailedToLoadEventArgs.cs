@@ -1,0 +1,15 @@
+using UnityEngine;
+using System;
+
+namespace GoogleMobileAds.Api{
+	/// <summary>
+	/// Event data for a failed ad load; Message carries the failure text.
+	/// </summary>
+	public class AdFailedToLoadEventArgs: EventArgs{
+	public AdFailedToLoadEventArgs():base()
+	{
+		
+	}
+	public string Message {get;set;}
+	}
+}
