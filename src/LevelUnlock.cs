@@ -10,6 +10,7 @@ public class LevelUnlock : MonoBehaviour {
 	public string Currentlevel; 		
 	public GameObject[] levelslocked;
 	public Texture2D[] texture;			
+	GameObject[] levelName;				//The labels found in Start, kept because a hidden label can no longer be found by tag.
 	
 	// Use this for initialization
 	void Start () {
@@ -20,7 +21,7 @@ public class LevelUnlock : MonoBehaviour {
 		
 		// levelName[i] is treated as the label of levelslocked[i], so at least ten objects tagged
 		// "Text" must be found, in the same order as levelslocked.
-		GameObject[] levelName = GameObject.FindGameObjectsWithTag ("Text");	//Refers to each individual 'level block'.
+		levelName = GameObject.FindGameObjectsWithTag ("Text");	//Refers to each individual 'level block'.
 		
 		switch(Currentlevel)
 		{
@@ -181,13 +182,12 @@ public class LevelUnlock : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Reapplies the same lock and unlock as Start and saves Currentlevel again. Currentlevel is
-	/// the value held on this component since Start; the stored map is not read again here.
+	/// Reapplies the same lock and unlock as Start and saves Currentlevel again. Currentlevel and
+	/// the labels are the ones held on this component since Start; the stored map is not read
+	/// again here.
 	/// </summary>
 	void ActionUp()		
 	{	
-		GameObject[] levelName = GameObject.FindGameObjectsWithTag ("Text");
-					
 		//same switch as in the start.
 		switch(Currentlevel)
 		{
