@@ -20,6 +20,6 @@ public class UsersCueerncy : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		dollars.text = "" +totalDollars;
 	}
 }
