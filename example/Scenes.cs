@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -19,6 +20,11 @@ public static class Scenes {
 
 	static Texture2D Tex (string name) {
 		return new Texture2D { name = name };
+	}
+
+	/// <summary>The buttons' own textures, or blank ones named after them with the suffix.</summary>
+	static Texture[] Textures (GameObject[] buttons, string suffix = null) {
+		return buttons.Select(b => suffix == null ? b.guiTexture.texture : Tex(b.name + suffix)).ToArray();
 	}
 
 	static GameObject Obj (string name, GameObject parent = null, float x = -1, float y = -1) {
@@ -138,12 +144,8 @@ public static class Scenes {
 			setting.levelIndex = m;
 			setting.levelObjs = mapObjects;
 			setting.Gamemap = buttons;
-			setting.normal_texture = new Texture[3];
-			setting.Disabled_texture = new Texture[3];
-			for (int i = 0; i < 3; i++) {
-				setting.normal_texture[i] = buttons[i].guiTexture.texture;
-				setting.Disabled_texture[i] = Tex(buttons[i].name + "Disabled");
-			}
+			setting.normal_texture = Textures(buttons);
+			setting.Disabled_texture = Textures(buttons, "Disabled");
 		}
 	}
 
@@ -164,12 +166,8 @@ public static class Scenes {
 			weapon.weapons = guns;
 			weapon.weapon_box = boxes;
 			weapon.buttonClick = click;
-			weapon.normal_texture = new Texture[3];
-			weapon.selectr_texture = new Texture[3];
-			for (int j = 0; j < 3; j++) {
-				weapon.normal_texture[j] = boxes[j].guiTexture.texture;
-				weapon.selectr_texture[j] = Tex(boxes[j].name + "Selected");
-			}
+			weapon.normal_texture = Textures(boxes);
+			weapon.selectr_texture = Textures(boxes, "Selected");
 		}
 
 		string[] barNames = { "criticalBar", "rofBar", "reloadBar", "swayBar", "sectionBar" };
