@@ -30,7 +30,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public bool activeSelf { get { return active; } }
 		/// <summary>Active itself and under active parents only.</summary>
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { active = value; }

@@ -55,7 +55,7 @@ namespace UnityEngine
 		public static float timeScale = 1;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 	public enum KeyCode { Escape, Home, Menu }
 	public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
 
