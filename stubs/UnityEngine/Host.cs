@@ -65,7 +65,7 @@ namespace UnityEngine
 			scenes[Application.loadedLevel].Value();
 		}
 
-		static List<MonoBehaviour> Live()
+		static List<MonoBehaviour> Behaviours()
 		{
 			return objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
@@ -77,7 +77,7 @@ namespace UnityEngine
 
 		static void CallAll(string methodName)
 		{
-			foreach (MonoBehaviour behaviour in Live())
+			foreach (MonoBehaviour behaviour in Behaviours())
 				if (behaviour.started && Running(behaviour))
 					Call(behaviour, methodName, null);
 		}
@@ -87,7 +87,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour behaviour in Live())
+			foreach (MonoBehaviour behaviour in Behaviours())
 				if (!behaviour.started && Running(behaviour)) {
 					behaviour.started = true;
 					Call(behaviour, "Start", null);
