@@ -92,8 +92,8 @@ public class GameBtns : MonoBehaviour {
 	}
     bool IsMobile()
     {
-        // Only Android counts as mobile, so the mouse handlers run on every other platform.
-        return Application.platform == RuntimePlatform.Android;
+        // Android and iOS count as mobile, so the mouse handlers run on every other platform.
+        return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
     }
     void showAds(){
         if (IsMobile()){
@@ -113,7 +113,7 @@ public class GameBtns : MonoBehaviour {
 
                 int j = PlayerPrefs.GetInt(Utils.Unlock_level1);
                 // The unlock value is the highest playable level: with Unlock_level1 = 2, levels 0
-                // to 2 load. A locked level still plays the click.
+                // to 2 load. A locked level still plays the click on touch begin.
                 if (levelNum <= j)
                 {
                     showLoading();
@@ -141,7 +141,6 @@ public class GameBtns : MonoBehaviour {
                 }
                 break;
         }
-        playSound();
     }
     private void showLoading() {
 

@@ -70,7 +70,7 @@ public class MainMenuButtons : MonoBehaviour {
 	}
 	
 	void OnMouseEnter () {
-        // Mouse callbacks are skipped on Android so that a touch is handled only by the loop in
+        // Mouse callbacks are skipped on devices so that a touch is handled only by the loop in
         // Update.
         if (!IsMobile())
         {
@@ -93,8 +93,8 @@ public class MainMenuButtons : MonoBehaviour {
 
     private bool IsMobile()
     {
-        // Only Android counts as mobile here. Every other platform takes the mouse path.
-        return Application.platform == RuntimePlatform.Android;
+        // Android and iOS count as mobile here. Every other platform takes the mouse path.
+        return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
     }
 
 	void showAds(){

@@ -38,9 +38,6 @@ public class PauseBtn : MonoBehaviour{
 			GUI.DrawTexture(new Rect(Screen.width*0.25f,Screen.height*0.2f, Screen.width*0.55f, Screen.height*0.5f),GamePausePannel);
 			if (GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.35f, Screen.width*0.18f, Screen.height*0.18f),"",MySkin.customStyles[1]))
 			{
-				// timeScale is static, so setting it after the load call still carries into the
-				// reloaded scene.
-				Application.LoadLevel(Application.loadedLevel);
 				Time.timeScale=1.0f;
 				ispause=false;
 				resume=true;

@@ -82,7 +82,7 @@ public class Settings : MonoBehaviour {
 	
 	bool IsMobile()
 	{
-		return (Application.platform == RuntimePlatform.Android);
+		return (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer);
 	}
 	
 	

@@ -87,7 +87,7 @@ public class WeaponSelect : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlock runs on every platform here, and ActionUp only off Android.
+    /// Unlock runs on every platform here, and ActionUp only off Android and iOS.
     /// </summary>
     void OnMouseUp()
     {
@@ -100,8 +100,8 @@ public class WeaponSelect : MonoBehaviour
 
     bool IsMobile()
     {
-        // Only Android counts as mobile in this script.
-        return Application.platform == RuntimePlatform.Android;
+        // Only Android and iOS count as mobile in this script.
+        return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
     }
 
     void ActionUp()

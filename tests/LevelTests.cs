@@ -59,12 +59,17 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void PauseGuiStopsTimeDrawsThePanelAndItsHomeButtonGoesHome () {
+	public void PauseGuiStopsTimeDrawsThePanelResumesInPlaceAndItsHomeButtonGoesHome () {
 		Play();
 		Do("tap 40 456");
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains(GUI.drawn, drawn => drawn.StartsWith("texture pausePanel"));
-		Do("tap 392 130");
+		Host.log.Clear();
+		Do("tap 392 269");
+		Assert.False(Logged("Scene:"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.DoesNotContain(GUI.drawn, drawn => drawn.StartsWith("texture pausePanel"));
+		Do("tap 40 456", "tap 392 130");
 		Assert.Equal("Home", Scene);
 		Assert.Equal(1, Time.timeScale);
 	}

@@ -108,8 +108,11 @@ public class HomeTests : GameTest {
 	}
 
 	[Fact]
-	public void AClickReachesActionUpOnlyOffAndroid () {
+	public void AClickReachesActionUpOnlyOffAndroidAndIos () {
 		Start("Home");
+		Host.Click(Find("StartGame"));
+		Assert.Equal("Home", Scene);
+		Application.platform = RuntimePlatform.IPhonePlayer;
 		Host.Click(Find("StartGame"));
 		Assert.Equal("Home", Scene);
 		Application.platform = RuntimePlatform.LinuxPlayer;
