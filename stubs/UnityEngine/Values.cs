@@ -144,7 +144,7 @@ namespace UnityEngine
 		{
 			values[key] = value;
 			if (file != null)
-				File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
+				File.WriteAllText(file, Text() + "\n");
 		}
 
 		public static string Text() { return string.Join("\n", values.Select(p => p.Key + "=" + p.Value)); }
