@@ -105,7 +105,7 @@ public static class Scenes {
 	/// <summary>What the stage and weapon screens share: money, click, loading window and the way home.</summary>
 	static AudioSource MenuScreen (out GameObject loading) {
 		GameObject gbui = Obj("GBUI");
-		UsersCueerncy currency = gbui.AddComponent<UsersCueerncy>();
+		UsersCurrency currency = gbui.AddComponent<UsersCurrency>();
 		currency.dollars = Label("dollars", 0.1f, 0.95f, gbui);
 		currency.level = Label("level", 0.3f, 0.95f, gbui);
 		AudioSource click = Sound("clickSound");

@@ -129,10 +129,10 @@ public class LevelSetting : MonoBehaviour {
 	void ActionUp()		
 	{	
 	
-		// Needs an object named "GBUI" with a UsersCueerncy component, otherwise the HUD update
+		// Needs an object named "GBUI" with a UsersCurrency component, otherwise the HUD update
 		// below throws.
 		GameObject guiText = GameObject.Find("GBUI");	//Grab the HUD list.
-		UsersCueerncy info = guiText.GetComponent<UsersCueerncy>();		
+		UsersCurrency info = guiText.GetComponent<UsersCurrency>();		
 	
 	
 		// All three cases do the same work. levelIndex, not bttn, picks the terrain, button and

@@ -134,7 +134,7 @@ public class UpgradeBtn : MonoBehaviour {
 		// Looked up by name on every press. Each object must exist in the loaded scene or the
 		// lines below throw.
 		GameObject obj = GameObject.Find("GBUI");
-		UsersCueerncy currencyScript = obj.GetComponent<UsersCueerncy>();				//For Currency
+		UsersCurrency currencyScript = obj.GetComponent<UsersCurrency>();				//For Currency
 		GUIText dollars = GameObject.Find("dollar_text").guiText;
 		text = GameObject.Find("LableOfUpgradeSection").guiText;
 		

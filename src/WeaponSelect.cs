@@ -130,9 +130,9 @@ public class WeaponSelect : MonoBehaviour
 
     void unlock()
     {
-        // Needs an object named "GBUI" carrying UsersCueerncy in the scene.
+        // Needs an object named "GBUI" carrying UsersCurrency in the scene.
         GameObject userCurrency = GameObject.Find("GBUI");
-        UsersCueerncy userMoney = userCurrency.GetComponent<UsersCueerncy>();
+        UsersCurrency userMoney = userCurrency.GetComponent<UsersCurrency>();
         if (userMoney.totalDollars >= 100000)
         {
             PlayerPrefs.SetInt(Utils.CurrentWeapon, 1);

@@ -203,7 +203,7 @@ public class WeaponSelectTests : GameTest {
 		Do("tap Weapon0");
 		Assert.Equal("" + weapon, Pref("currentweapon"));
 		Assert.NotNull(Find("Gun" + weapon));
-		Assert.Equal(left, Find("GBUI").GetComponent<UsersCueerncy>().totalDollars);
+		Assert.Equal(left, Find("GBUI").GetComponent<UsersCurrency>().totalDollars);
 		Assert.Equal("" + left, Text("dollars"));
 	}
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class UsersCueerncy : MonoBehaviour {
+public class UsersCurrency : MonoBehaviour {
 	public GUIText dollars;
 	public GUIText level;
 	public int totalDollars;
