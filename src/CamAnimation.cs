@@ -22,13 +22,13 @@ public class CamAnimation : MonoBehaviour {
 		// clip is indexed by the stored level number, so it needs one clip per level.
 		animation.Play(clip[currentLevel].name);                             
    }
-	private bool delay(){
+	private bool animationStopped(){
 		if(animation.isPlaying)
 		return false;
 		return true;
 	}
 	void Update () {
-		if(delay()){
+		if(animationStopped()){
 			animcamera.SetActive(false);
 		}
 	}

@@ -111,10 +111,10 @@ public class GameBtns : MonoBehaviour {
 
             case "Level1":
 
-                int j = PlayerPrefs.GetInt(Utils.Unlock_level1);
+                int level1 = PlayerPrefs.GetInt(Utils.Unlock_level1);
                 // The unlock value is the highest playable level: with Unlock_level1 = 2, levels 0
                 // to 2 load. A locked level still plays the click on touch begin.
-                if (levelNum <= j)
+                if (levelNum <= level1)
                 {
                     showLoading();
                     // The scene name is the stored map string, so current_map must match a scene
@@ -123,8 +123,8 @@ public class GameBtns : MonoBehaviour {
                 }
                 break;
             case "Level2":
-                int n = PlayerPrefs.GetInt(Utils.Unlock_level2);
-                if (levelNum <= n)
+                int level2 = PlayerPrefs.GetInt(Utils.Unlock_level2);
+                if (levelNum <= level2)
                 {
                     showLoading();
 
@@ -132,8 +132,8 @@ public class GameBtns : MonoBehaviour {
                 }
                 break;
             case "Level3":
-                int c = PlayerPrefs.GetInt(Utils.Unlock_level3);
-                if (levelNum <= c)
+                int level3 = PlayerPrefs.GetInt(Utils.Unlock_level3);
+                if (levelNum <= level3)
                 {
                     showLoading();
 

@@ -13,8 +13,8 @@ public class GameSetting : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Music defaults to 1 when unset, so background music plays on first run.
-		int sound = PlayerPrefs.GetInt(Utils.Music,1);
-		if(sound == 1){
+		int music = PlayerPrefs.GetInt(Utils.Music,1);
+		if(music == 1){
 			bgSound.Play ();
 		}
 	}

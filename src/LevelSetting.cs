@@ -131,8 +131,8 @@ public class LevelSetting : MonoBehaviour {
 	
 		// Needs an object named "GBUI" with a UsersCurrency component, otherwise the HUD update
 		// below throws.
-		GameObject guiText = GameObject.Find("GBUI");	//Grab the HUD list.
-		UsersCurrency info = guiText.GetComponent<UsersCurrency>();		
+		GameObject hud = GameObject.Find("GBUI");	//Grab the HUD list.
+		UsersCurrency info = hud.GetComponent<UsersCurrency>();		
 	
 	
 		// All three cases do the same work. levelIndex, not bttn, picks the terrain, button and

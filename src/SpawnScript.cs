@@ -7,8 +7,8 @@ public class SpawnScript : MonoBehaviour {
 	void Start () {
 		// The saved "point" picks the SP entry, defaulting to the first, and must be less than the
 		// length of SP.
-		int j = PlayerPrefs.GetInt("point", 0);
-		transform.position = SP[j].position;
+		int point = PlayerPrefs.GetInt("point", 0);
+		transform.position = SP[point].position;
 		transform.localEulerAngles = new Vector3(Camera.transform.eulerAngles.x, Camera.transform.eulerAngles.y, Camera.transform.eulerAngles.z);
 	}
 	

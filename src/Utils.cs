@@ -46,7 +46,7 @@ public sealed class Utils {
 		int critical = PlayerPrefs.GetInt(CRITICAL_BAR);
 		int rof = PlayerPrefs.GetInt(RateOfFire_BAR);
 		int reload = PlayerPrefs.GetInt(RELOAD_BAR);
-		int score = PlayerPrefs.GetInt(SSWAY_BAR);
+		int ssway = PlayerPrefs.GetInt(SSWAY_BAR);
 		int dollars = PlayerPrefs.GetInt(TOTAL_DOLLAR);
 		int sound = PlayerPrefs.GetInt(Sound);
 		int music = PlayerPrefs.GetInt(Music);
@@ -57,7 +57,7 @@ public sealed class Utils {
 		PlayerPrefs.SetInt(CRITICAL_BAR, critical);
 		PlayerPrefs.SetInt(RateOfFire_BAR, rof);
 		PlayerPrefs.SetInt(RELOAD_BAR, reload);
-		PlayerPrefs.SetInt(SSWAY_BAR, score);
+		PlayerPrefs.SetInt(SSWAY_BAR, ssway);
 		PlayerPrefs.SetInt(TOTAL_DOLLAR, dollars);
 		PlayerPrefs.SetInt(Sound, sound);
 		PlayerPrefs.SetInt(Music, music);
