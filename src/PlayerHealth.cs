@@ -29,7 +29,7 @@ public class PlayerHealth : MonoBehaviour
 		if (curHealth < 0)
 		{
 			curHealth = 0;
-			transform.localScale= new Vector3(0,1,1); ;
+			transform.localScale= new Vector3(0,1,1);
 		}
 		if (curHealth > maxHealth)
 			curHealth = maxHealth;

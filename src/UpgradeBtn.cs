@@ -13,7 +13,7 @@ public class UpgradeBtn : MonoBehaviour {
 	public GUITexture criticalBar;	//Bar for Critical
 	public GUITexture rateOfFire;	//Bar for Rate of Fire
 	public GUITexture reload;		//Bar for Reload
-	public GUITexture scoreAway;	//Bar for Score Away
+	public GUITexture scoreAway;	//Bar for Scope Sway
 	GUIText text;
 	public int btnNumber;		/**Purpose of btnNumber is to get which type of bar is clicked*/
 	int critical_index;			//index of critical bar
@@ -64,7 +64,7 @@ public class UpgradeBtn : MonoBehaviour {
 		// whatever btnNumber is.
 		rateOfFire.guiTexture.texture = bar[rof_index];
 		
-		/*For Score Sway Index*/
+		/*For Scope Sway Index*/
 		ssway_index = PlayerPrefs.GetInt(Utils.SSWAY_BAR);
 		scoreAway.guiTexture.texture = bar[ssway_index];
 		
@@ -332,7 +332,7 @@ public class UpgradeBtn : MonoBehaviour {
 			}
 		}
 		
-		/*To update Score Away Bar and its price*/
+		/*To update Scope Sway Bar and its price*/
 		if(btnNumber==3) {
 			index = PlayerPrefs.GetInt(Utils.SSWAY_BAR);
 			switch(index) {
