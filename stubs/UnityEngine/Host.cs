@@ -67,7 +67,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Behaviours()
 		{
-			return objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		static bool Running(MonoBehaviour behaviour)
