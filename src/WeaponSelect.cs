@@ -100,7 +100,7 @@ public class WeaponSelect : MonoBehaviour
 
     bool IsMobile()
     {
-        // Only Android and iOS count as mobile in this script.
+        // Android and iOS count as mobile, as in the other buttons.
         return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
     }
 
